@@ -39,7 +39,7 @@ public sealed class AddCollisionSystem : ReactiveSystem<GameEntity>
             // entity.
             collisionGameObject.layer = gameObject.layer;
 
-            if (component.ColliderType == CollisionComponent.Type.Circle)
+            if (component.ColliderType == CollisionComponent.Type.CIRCLE)
             {
                 CircleCollider2D circleCollider2D = collisionGameObject.AddComponent<CircleCollider2D>();
                 circleCollider2D.isTrigger = true;

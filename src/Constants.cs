@@ -13,6 +13,7 @@ public static class Constants
   public const int CowSpawnInterval = 12;
   public const int SatelliteSpawnInterval = 15;
   public const int MegaAlienSpawnInterval = 25;
+  public const float PickupSpawnInterval = 10f;
 
   /// <summary>
   /// These ids are passed to ItemStorage when a boost is used, so they must match the ids items are

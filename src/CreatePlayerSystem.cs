@@ -17,7 +17,7 @@ public sealed class CreatePlayerSystem : IInitializeSystem
     
     public void Initialize()
     {
-        Config.Player playerConfig = ThemeController.Instance.CurrentTheme.Player;
+        Theme.Config.Player playerConfig = ThemeController.Instance.CurrentTheme.Player;
         string spriteName = playerConfig.SpriteFilename;
         int frameCount = playerConfig.SpriteFrameCount;
         float frameDelay = playerConfig.SpriteFrameDelay;

@@ -48,6 +48,7 @@ public sealed class FlagPlayerCollidedWithSatelliteSystem : ReactiveSystem<Colli
             {
                 // The flag is only ever set here, never cleared.
                 _stateCtx.isPlayerCollidedWithSatellite = true;
+                _stateCtx.ReplaceState(StateComponent.State.TutorialEnding);
             }
         });
     }

@@ -34,6 +34,7 @@ public class SatelliteTestContinueWhenKilledSystem : ReactiveSystem<GameEntity>
             {
                 // Clears the spawn flags while keeping jump and shoot enabled.
                 _stateCtx.ReplaceTutorialState(new TutorialStateComponent.State(true, true, false, false, false, false));
+                _stateCtx.ReplaceState(StateComponent.State.TutorialEnding);
             }
         });
     }

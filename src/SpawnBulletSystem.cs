@@ -32,7 +32,7 @@ public sealed class SpawnBulletSystem : ReactiveSystem<SpawnEntity>
     {
         entities.ForEach(entity =>
         {
-            Config.Player playerConfig = ThemeController.Instance.CurrentTheme.Player;
+            Theme.Config.Player playerConfig = ThemeController.Instance.CurrentTheme.Player;
             
             // The theme's shooting offset moves the spawn point from the player's position to the
             // muzzle.

@@ -35,6 +35,9 @@ public class TutorialIntroSystem : ReactiveSystem<StateEntity>
                 chatBubble.AnimateIntro(() =>
                 {
                     chatBubble.Hide();
+                    // Jumps stay held until the second jump hint is over (JumpTestSystem).
+                    _stateCtx.isPlayerDeathCooldownActive = true;
+                    _stateCtx.ReplaceTutorialState(new TutorialStateComponent.State(false, false, false, false, false, false));
                     // The game state switches to Tutorial only after the intro animation, so jump
                     // taps before that are ignored.
                     _stateCtx.ReplaceState(StateComponent.State.Tutorial);

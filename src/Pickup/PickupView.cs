@@ -15,7 +15,7 @@ namespace Pickup
         private void Start()
         {
             // Removing ReportOnCollision leaves collection to OnTriggerEnter2D alone.
-            Destroy(gameObject.GetComponent<ReportOnCollision>());
+            Destroy(gameObject.GetComponentInChildren<ReportOnCollision>());
 
             var scale = 0.05f;
             var itweenTable = new Hashtable();

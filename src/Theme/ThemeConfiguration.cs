@@ -23,6 +23,20 @@ namespace Theme
     public float DefaultDeathSoundVolume;
     public string ScoreTextColorHex;
 
+    public List<Enemy> GetEnemiesForEnemyType(EnemyComponent.EnemyType enemyType)
+    {
+      return Enemies.FindAll(enemy => enemy.EnemyType == enemyType);
+    }
+
+    /// <summary>
+    /// The first enemy of the type, or null when the theme has none.
+    /// </summary>
+    public Enemy? GetEnemyForEnemyType(EnemyComponent.EnemyType enemyType)
+    {
+      var enemies = GetEnemiesForEnemyType(enemyType);
+      return enemies.Count > 0 ? enemies[0] : (Enemy?) null;
+    }
+
     /// <summary>
     /// Fluent builder. Setters can be called in any order, and a later call overwrites an earlier
     /// one. Anything never set keeps the field initializer or the type default, so filenames and

@@ -1,0 +1,4 @@
+public sealed class AudioAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public AudioAttribute() : base("Audio") {}
+}

@@ -1,0 +1,4 @@
+public sealed class BoostsAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public BoostsAttribute() : base("Boosts") {}
+}

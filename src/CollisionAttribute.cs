@@ -1,0 +1,4 @@
+public sealed class CollisionAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public CollisionAttribute() : base("Collision") {}
+}

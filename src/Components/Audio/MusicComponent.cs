@@ -1,0 +1,6 @@
+using Entitas;
+
+[Audio]
+public sealed class MusicComponent : IComponent {
+    public string FileName;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Boosts]
+public sealed class ApplyBulletBoostComponent : IComponent {
+    public GameEntity Receiver;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Boosts]
+public sealed class ApplyLightningBoostComponent : IComponent {
+    public GameEntity Receiver;
+}

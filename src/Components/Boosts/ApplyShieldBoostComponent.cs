@@ -1,0 +1,6 @@
+using Entitas;
+
+[Boosts]
+public sealed class ApplyShieldBoostComponent : IComponent {
+    public GameEntity Receiver;
+}

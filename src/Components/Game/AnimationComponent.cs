@@ -1,0 +1,7 @@
+using Entitas;
+
+public sealed class AnimationComponent : IComponent {
+    public string FileName;
+    public int FrameCount;
+    public float FrameDelay;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class ElevationComponent : IComponent {
+    public int value;
+}

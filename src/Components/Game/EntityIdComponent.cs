@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class EntityIdComponent : IComponent {
+    public int id;
+}

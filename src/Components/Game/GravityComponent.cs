@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class GravityComponent : IComponent {
+    public float value;
+}

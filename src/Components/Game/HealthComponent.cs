@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class HealthComponent : IComponent {
+    public float value;
+}

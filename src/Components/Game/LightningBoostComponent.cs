@@ -1,0 +1,6 @@
+using Entitas;
+
+public sealed class LightningBoostComponent : IComponent {
+    public int TimeDuration;
+    public float LastTimeWhenTimeDurationWasReduced;
+}

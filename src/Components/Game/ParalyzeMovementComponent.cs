@@ -1,0 +1,4 @@
+using Entitas;
+
+public sealed class ParalyzeMovementComponent : IComponent {
+}

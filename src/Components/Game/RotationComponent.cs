@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class RotationComponent : IComponent {
+    public UnityEngine.Quaternion Value;
+}

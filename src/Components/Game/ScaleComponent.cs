@@ -1,0 +1,7 @@
+using Entitas;
+
+public sealed class ScaleComponent : IComponent {
+    public float x;
+    public float y;
+    public float z;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public sealed class ShieldBoostComponent : IComponent {
+    public int TimeDuration;
+    public float LastTimeWhenTimeDurationWasReduced;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class SpawnEntityId : IComponent {
+    public int Id;
+}

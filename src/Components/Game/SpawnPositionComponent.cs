@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class SpawnPositionComponent : IComponent {
+    public UnityEngine.Vector2 Value;
+}

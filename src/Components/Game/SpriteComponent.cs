@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class SpriteComponent : IComponent {
+    public string name;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+
+public sealed class ViewComponent : IComponent {
+    public UnityEngine.GameObject gameObject;
+}

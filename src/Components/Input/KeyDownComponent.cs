@@ -1,0 +1,6 @@
+using Entitas;
+
+[Input]
+public sealed class KeyDownComponent : IComponent {
+    public bool value;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+
+[Input]
+public sealed class NavigationUpComponent : IComponent {
+}

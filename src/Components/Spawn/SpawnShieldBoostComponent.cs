@@ -1,0 +1,6 @@
+using Entitas;
+
+[Spawn]
+public sealed class SpawnShieldBoostComponent : IComponent {
+    public UnityEngine.Vector2 SpawnPosition;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[State]
+public sealed class CowTestStateComponent : IComponent {
+    public int CowSpawnEntityId;
+}

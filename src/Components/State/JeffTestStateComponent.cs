@@ -1,0 +1,6 @@
+using Entitas;
+
+[State]
+public sealed class JeffTestStateComponent : IComponent {
+    public int JeffSpawnEntityId;
+}

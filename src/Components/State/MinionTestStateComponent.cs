@@ -1,0 +1,6 @@
+using Entitas;
+
+[State]
+public sealed class MinionTestStateComponent : IComponent {
+    public int MinionSpawnEntityId;
+}

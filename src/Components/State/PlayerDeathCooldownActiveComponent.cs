@@ -1,0 +1,5 @@
+using Entitas;
+
+[State]
+public sealed class PlayerDeathCooldownActiveComponent : IComponent {
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[State]
+public sealed class SatelliteTestStateComponent : IComponent {
+    public int SatelliteSpawnEntityId;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Time]
+public sealed class BackgroundSpeedComponent : IComponent {
+    public float Speed;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Time]
+public sealed class EnemySpawnDelayComponent : IComponent {
+    public float Delay;
+}

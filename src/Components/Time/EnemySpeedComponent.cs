@@ -1,0 +1,6 @@
+using Entitas;
+
+[Time]
+public sealed class EnemySpeedComponent : IComponent {
+    public float Speed;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Time]
+public sealed class RefillBulletComponent : IComponent {
+    public float LastBulletRefillTime;
+}

@@ -1,0 +1,4 @@
+public sealed class StateAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public StateAttribute() : base("State") {}
+}
