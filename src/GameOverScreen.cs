@@ -85,6 +85,14 @@ public class GameOverScreen : MonoBehaviour
         HandleOnVisible(true);
     }
 
+    private void OnDestroy()
+    {
+        ChartboostSDK.Chartboost.willDisplayVideo -= WillDisplayVideo;
+        ChartboostSDK.Chartboost.didDismissInterstitial -= DidDismissInterstatial;
+        ChartboostSDK.Chartboost.didDismissRewardedVideo -= DidDismissRewardedVideo;
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo -= OnRewardVideoCompleted;
+    }
+
     public void OnVisible()
     {
         HandleOnVisible();

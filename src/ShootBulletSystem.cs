@@ -71,7 +71,8 @@ public class ShootBulletSystem : ReactiveSystem<GameEntity>
                 playerPropellerFire.AnimateFire();
             }
 
-            // Decrease remaining ammo
+            // Decrease remaining ammo; a boost burst shoots for free
+            if (!entity.shootBullet.ReduceBulletCount) return;
             int maxBullets = _gameCtx.bulletCounter.MagazineSize;
             int remainingBullets = _gameCtx.bulletCounter.BulletCount;
             _gameCtx.ReplaceBulletCounter(remainingBullets - 1, maxBullets);
