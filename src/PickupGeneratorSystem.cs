@@ -20,7 +20,7 @@ public sealed class PickupGeneratorSystem : IExecuteSystem
 
 	public void Execute()
 	{
-		if (!_stateCtx.hasState || _stateCtx.state.GameState != StateComponent.State.Game) return;
+		if (_stateCtx.state.GameState != StateComponent.State.Game) return;
 
 		_spawnTimer += Time.deltaTime;
 		if (_spawnTimer >= Constants.PickupSpawnInterval)

@@ -28,7 +28,7 @@ public abstract class PlayerFire : MonoBehaviour
 
     private void Update()
     {
-        if (_fireRenderer != null && Time.time >= _hideTime)
+        if (Time.time >= _hideTime)
         {
             _fireRenderer.sprite = null;
         }

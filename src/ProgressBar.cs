@@ -2,32 +2,21 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows Progress out of MaxProgress as the fill amount of the Fill image.
+/// Shows the progress out of the max progress as the fill amount of the Fill image.
 /// </summary>
 public class ProgressBar : MonoBehaviour
 {
     public Image Fill;
 
-    public int MaxProgress { get; private set; }
-    public int Progress { get; private set; }
+    private int _maxProgress;
 
     public void SetMaxProgress(int maxProgress)
     {
-        MaxProgress = maxProgress;
-        UpdateFill();
+        _maxProgress = maxProgress;
     }
 
     public void SetProgress(int progress)
     {
-        Progress = progress;
-        UpdateFill();
-    }
-
-    private void UpdateFill()
-    {
-        if (Fill != null && MaxProgress > 0)
-        {
-            Fill.fillAmount = (float) Progress / MaxProgress;
-        }
+        Fill.fillAmount = (float) progress / _maxProgress;
     }
 }

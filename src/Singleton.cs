@@ -24,12 +24,4 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     {
         _instance = this as T;
     }
-
-    protected void OnDestroy()
-    {
-        if (_instance == this)
-        {
-            _instance = null;
-        }
-    }
 }

@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class TutorialController : MonoBehaviour
 {
+    private const float HintTime = 2f;
+
     public static TutorialController Instance;
 
     public GameObject Jump1;
@@ -14,7 +16,6 @@ public class TutorialController : MonoBehaviour
     public GameObject Shoot1;
     public GameObject Shoot2;
     public GameObject WarningSatellite;
-    public float HintTime = 2f;
 
     private void Awake()
     {

@@ -7,18 +7,10 @@ namespace ChartboostSDK
 {
     public class CBLocation
     {
-        public static readonly CBLocation GameOver = new CBLocation("Game Over");
+        public static readonly CBLocation GameOver = new CBLocation();
 
-        public readonly string Name;
-
-        private CBLocation(string name)
+        private CBLocation()
         {
-            Name = name;
-        }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 

@@ -7,28 +7,17 @@ namespace Entitas {
 
     public class ContextInfo {
 
-        public readonly string name;
-        public readonly string[] componentNames;
-        public readonly Type[] componentTypes;
-
         public ContextInfo(string name, string[] componentNames, Type[] componentTypes) {
-            this.name = name;
-            this.componentNames = componentNames;
-            this.componentTypes = componentTypes;
         }
     }
 
     public interface IContext {
-        ContextInfo contextInfo { get; }
-        int totalComponents { get; }
         int count { get; }
         void DestroyAllEntities();
         void Reset();
     }
 
     public interface IContext<TEntity> : IContext where TEntity : Entity {
-        TEntity CreateEntity();
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
     }
 
@@ -44,8 +33,6 @@ namespace Entitas {
         int _creationIndex;
 
         public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo, Func<IEntity, IAERC> aercFactory) {
-            this.totalComponents = totalComponents;
-            this.contextInfo = contextInfo;
             _startCreationIndex = startCreationIndex;
             _creationIndex = startCreationIndex;
             _aercFactory = aercFactory;
@@ -53,13 +40,11 @@ namespace Entitas {
             _groupsForIndex = new List<Group<TEntity>>[totalComponents];
         }
 
-        public ContextInfo contextInfo { get; private set; }
-        public int totalComponents { get; private set; }
         public int count { get { return _entities.Count; } }
 
         public TEntity CreateEntity() {
             var entity = new TEntity();
-            entity.Initialize(_creationIndex++, totalComponents, _componentPools, _aercFactory(entity));
+            entity.Initialize(_creationIndex++, _componentPools.Length, _componentPools, _aercFactory(entity));
             entity._onComponentChanged = OnComponentChanged;
             entity._onDestroyed = OnDestroyed;
             _entities.Add(entity);
@@ -114,7 +99,7 @@ namespace Entitas {
 
             for (var i = 0; i < groups.Count; i++) {
                 if (previous != null && component != null) {
-                    groups[i].UpdateEntity((TEntity)entity, index, previous, component);
+                    groups[i].UpdateEntity((TEntity)entity, index, component);
                 } else {
                     groups[i].HandleEntity((TEntity)entity, index, component ?? previous);
                 }
@@ -129,13 +114,8 @@ namespace Entitas {
 
     public delegate void GroupChanged<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent component) where TEntity : Entity;
 
-    public delegate void GroupUpdated<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent previousComponent, IComponent newComponent) where TEntity : Entity;
-
     public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : Entity {
         event GroupChanged<TEntity> OnEntityAdded;
-        event GroupChanged<TEntity> OnEntityRemoved;
-        event GroupUpdated<TEntity> OnEntityUpdated;
-        IMatcher<TEntity> matcher { get; }
         int count { get; }
         TEntity[] GetEntities();
         TEntity GetSingleEntity();
@@ -144,8 +124,6 @@ namespace Entitas {
     public class Group<TEntity> : IGroup<TEntity> where TEntity : Entity {
 
         public event GroupChanged<TEntity> OnEntityAdded;
-        public event GroupChanged<TEntity> OnEntityRemoved;
-        public event GroupUpdated<TEntity> OnEntityUpdated;
 
         readonly HashSet<TEntity> _entities = new HashSet<TEntity>();
         TEntity[] _entitiesCache;
@@ -165,18 +143,15 @@ namespace Entitas {
                 }
             } else if (_entities.Remove(entity)) {
                 _entitiesCache = null;
-                OnEntityRemoved?.Invoke(this, entity, index, component);
             }
         }
 
         /// <summary>
-        /// A replaced component reads as removed then added again.
+        /// A replaced component reads as added again.
         /// </summary>
-        public void UpdateEntity(TEntity entity, int index, IComponent previousComponent, IComponent newComponent) {
+        public void UpdateEntity(TEntity entity, int index, IComponent newComponent) {
             if (_entities.Contains(entity)) {
-                OnEntityRemoved?.Invoke(this, entity, index, previousComponent);
                 OnEntityAdded?.Invoke(this, entity, index, newComponent);
-                OnEntityUpdated?.Invoke(this, entity, index, previousComponent, newComponent);
             }
         }
 

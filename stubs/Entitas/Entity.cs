@@ -8,14 +8,10 @@ namespace Entitas {
     }
 
     public interface IEntity {
-        int creationIndex { get; }
-        bool isEnabled { get; }
         IAERC aerc { get; }
-        void Destroy();
     }
 
     public interface IAERC {
-        int retainCount { get; }
         void Retain(object owner);
         void Release(object owner);
     }
@@ -26,8 +22,6 @@ namespace Entitas {
 
         public SafeAERC(IEntity entity) {
         }
-
-        public int retainCount { get { return _owners.Count; } }
 
         public void Retain(object owner) {
             if (!_owners.Add(owner)) {

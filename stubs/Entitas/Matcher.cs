@@ -1,5 +1,4 @@
 // Stand-in for the Entitas ECS framework (small working replacement): matchers and collectors.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -78,79 +77,31 @@ namespace Entitas {
         }
     }
 
-    public enum GroupEvent {
-        Added,
-        Removed,
-        AddedOrRemoved
-    }
-
-    public struct TriggerOnEvent<TEntity> where TEntity : Entity {
-
-        public readonly IMatcher<TEntity> matcher;
-        public readonly GroupEvent groupEvent;
-
-        public TriggerOnEvent(IMatcher<TEntity> matcher, GroupEvent groupEvent) {
-            this.matcher = matcher;
-            this.groupEvent = groupEvent;
-        }
-    }
-
-    public static class TriggerOnEventMatcherExtension {
-
-        public static TriggerOnEvent<TEntity> Added<TEntity>(this IMatcher<TEntity> matcher) where TEntity : Entity {
-            return new TriggerOnEvent<TEntity>(matcher, GroupEvent.Added);
-        }
-
-        public static TriggerOnEvent<TEntity> Removed<TEntity>(this IMatcher<TEntity> matcher) where TEntity : Entity {
-            return new TriggerOnEvent<TEntity>(matcher, GroupEvent.Removed);
-        }
-
-        public static TriggerOnEvent<TEntity> AddedOrRemoved<TEntity>(this IMatcher<TEntity> matcher) where TEntity : Entity {
-            return new TriggerOnEvent<TEntity>(matcher, GroupEvent.AddedOrRemoved);
-        }
-    }
-
     public interface ICollector<TEntity> where TEntity : Entity {
         int count { get; }
         HashSet<TEntity> collectedEntities { get; }
-        void Activate();
         void Deactivate();
         void ClearCollectedEntities();
     }
 
     /// <summary>
-    /// A replaced component counts as entering the group again.
+    /// Collects the entities entering the group; a replaced component counts as entering again.
     /// </summary>
     public class Collector<TEntity> : ICollector<TEntity> where TEntity : Entity {
 
-        readonly IGroup<TEntity>[] _groups;
-        readonly GroupEvent[] _groupEvents;
+        readonly IGroup<TEntity> _group;
 
-        public Collector(IGroup<TEntity>[] groups, GroupEvent[] groupEvents) {
-            _groups = groups;
-            _groupEvents = groupEvents;
+        public Collector(IGroup<TEntity> group) {
+            _group = group;
             collectedEntities = new HashSet<TEntity>();
-            Activate();
+            _group.OnEntityAdded += AddEntity;
         }
 
         public HashSet<TEntity> collectedEntities { get; private set; }
         public int count { get { return collectedEntities.Count; } }
 
-        public void Activate() {
-            for (var i = 0; i < _groups.Length; i++) {
-                _groups[i].OnEntityAdded -= AddEntity;
-                _groups[i].OnEntityRemoved -= AddEntity;
-                if (_groupEvents[i] != GroupEvent.Removed) _groups[i].OnEntityAdded += AddEntity;
-                if (_groupEvents[i] != GroupEvent.Added) _groups[i].OnEntityRemoved += AddEntity;
-            }
-        }
-
         public void Deactivate() {
-            foreach (var group in _groups) {
-                group.OnEntityAdded -= AddEntity;
-                group.OnEntityRemoved -= AddEntity;
-            }
-
+            _group.OnEntityAdded -= AddEntity;
             ClearCollectedEntities();
         }
 
@@ -166,13 +117,7 @@ namespace Entitas {
     public static class ContextExtension {
 
         public static ICollector<TEntity> CreateCollector<TEntity>(this IContext<TEntity> context, IMatcher<TEntity> matcher) where TEntity : Entity {
-            return context.CreateCollector(matcher.Added());
-        }
-
-        public static ICollector<TEntity> CreateCollector<TEntity>(this IContext<TEntity> context, params TriggerOnEvent<TEntity>[] triggers) where TEntity : Entity {
-            return new Collector<TEntity>(
-                triggers.Select(t => context.GetGroup(t.matcher)).ToArray(),
-                triggers.Select(t => t.groupEvent).ToArray());
+            return new Collector<TEntity>(context.GetGroup(matcher));
         }
     }
 }

@@ -23,7 +23,6 @@ namespace Entitas {
     }
 
     public interface IReactiveSystem : IExecuteSystem {
-        void Activate();
         void Deactivate();
         void Clear();
     }
@@ -91,10 +90,6 @@ namespace Entitas {
         protected abstract bool Filter(TEntity entity);
 
         protected abstract void Execute(List<TEntity> entities);
-
-        public void Activate() {
-            _collector.Activate();
-        }
 
         public void Deactivate() {
             _collector.Deactivate();

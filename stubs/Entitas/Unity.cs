@@ -9,18 +9,15 @@ namespace Entitas.Unity {
     public class EntityLink : MonoBehaviour {
 
         public IEntity entity { get; private set; }
-        public IContext context { get; private set; }
 
-        public void Link(IEntity entity, IContext context) {
+        public void Link(IEntity entity) {
             this.entity = entity;
-            this.context = context;
             entity.aerc.Retain(this);
         }
 
         public void Unlink() {
             entity.aerc.Release(this);
             entity = null;
-            context = null;
         }
     }
 
@@ -32,7 +29,7 @@ namespace Entitas.Unity {
                 link = gameObject.AddComponent<EntityLink>();
             }
 
-            link.Link(entity, context);
+            link.Link(entity);
             return link;
         }
 
@@ -63,13 +60,9 @@ namespace Entitas.CodeGeneration.Attributes {
     /// <summary>
     /// Names the context a component belongs to.
     /// </summary>
-    [System.AttributeUsage(System.AttributeTargets.Class | System.AttributeTargets.Interface, AllowMultiple = true)]
     public class ContextAttribute : System.Attribute {
 
-        public readonly string contextName;
-
         public ContextAttribute(string contextName) {
-            this.contextName = contextName;
         }
     }
 }

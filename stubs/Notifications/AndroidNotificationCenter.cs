@@ -7,7 +7,6 @@ namespace Unity.Notifications.Android
 {
     public enum Importance
     {
-        Default,
         High
     }
 

@@ -43,7 +43,7 @@ namespace UnityEngine
     /// </summary>
     public sealed class Sprite : Object
     {
-        public Rect rect => new Rect(0, 0, 100, 100);
+        public Rect rect => new Rect { width = 100, height = 100 };
     }
 
     /// <summary>
@@ -86,18 +86,11 @@ namespace UnityEngine
         }
     }
 
-    public class Renderer : Component
-    {
-        public bool enabled = true;
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
-    }
-
-    public sealed class SpriteRenderer : Renderer
+    public sealed class SpriteRenderer : Component
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
+        public string sortingLayerName = "Default";
     }
 
     /// <summary>
@@ -105,7 +98,6 @@ namespace UnityEngine
     /// </summary>
     public sealed class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
 
         /// <summary>
@@ -132,11 +124,10 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
 
-        public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value;
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetString(string key, string value) => Values[key] = value;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void Save() => EngineHost.SavePrefs();
     }
 }

@@ -32,10 +32,7 @@ namespace UnityEngine
         private static double _time, _fixedTime, _fixedAccumulator;
         private static string _prefsPath;
 
-        /// <summary>
-        /// Length of a frame in seconds (default 1/60).
-        /// </summary>
-        public static float DeltaTime = 1f / 60f;
+        private const float DeltaTime = 1f / 60f;
 
         /// <summary>
         /// Runs build (which creates and wires the scene's objects) with Awake/OnEnable held back, then
@@ -138,7 +135,7 @@ namespace UnityEngine
         /// <summary>
         /// The finger lifts: phase Ended in the next frame, then the touch is gone.
         /// </summary>
-        public static void EndTouch(int fingerId = 0) => Fingers.First(f => f.Id == fingerId).Ended = true;
+        public static void EndTouch(int fingerId) => Fingers.First(f => f.Id == fingerId).Ended = true;
 
         /// <summary>
         /// GetKeyDown and GetKey are true in the next frame, GetKeyUp in the one after (pressing again
@@ -197,7 +194,6 @@ namespace UnityEngine
         {
             DestroyAllObjects();
             _time = _fixedTime = _fixedAccumulator = 0;
-            DeltaTime = 1f / 60f;
             Time.time = Time.deltaTime = 0;
             Time.frameCount = 0;
             Time.fixedDeltaTime = 0.02f;
@@ -213,7 +209,6 @@ namespace UnityEngine
             Physics2D.gravity = new Vector2(0, -9.81f);
             Resources.Loaded.Clear();
             Social.ReportedScores.Clear();
-            Social.Active = new SocialPlatforms.Local();
         }
 
         private static void ReadInput()
@@ -225,11 +220,7 @@ namespace UnityEngine
                 var phase = !finger.Reported ? TouchPhase.Began
                     : finger.Ended ? TouchPhase.Ended
                     : finger.Position != finger.Last ? TouchPhase.Moved : TouchPhase.Stationary;
-                touches.Add(new Touch
-                {
-                    fingerId = finger.Id, phase = phase, position = finger.Position,
-                    deltaPosition = finger.Reported ? finger.Position - finger.Last : Vector2.zero
-                });
+                touches.Add(new Touch { phase = phase, position = finger.Position });
                 finger.Last = finger.Position;
                 finger.Reported = true;
                 finger.Gone = phase == TouchPhase.Ended;

@@ -7,12 +7,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions
-    {
-        RequireReceiver,
-        DontRequireReceiver
-    }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> Components = new List<Component>();
@@ -89,20 +83,20 @@ namespace UnityEngine
 
         public T GetComponent<T>() => Components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => Components.FirstOrDefault(type.IsInstanceOfType);
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>()
         {
             var found = new List<T>();
-            Collect(found, includeInactive);
+            Collect(found);
             return found.ToArray();
         }
 
-        private void Collect<T>(List<T> found, bool includeInactive)
+        private void Collect<T>(List<T> found)
         {
-            if (!includeInactive && !activeInHierarchy) return;
+            if (!activeInHierarchy) return;
             found.AddRange(Components.OfType<T>());
-            foreach (Transform child in transform) child.gameObject.Collect(found, includeInactive);
+            foreach (Transform child in transform) child.gameObject.Collect(found);
         }
 
         public T GetComponentInParent<T>()
@@ -118,23 +112,14 @@ namespace UnityEngine
 
         /// <summary>
         /// Calls the method of that name (public or private, no parameter or one) on every component
-        /// of an active object.
+        /// of an active object; none may have it.
         /// </summary>
-        public void SendMessage(string methodName, object value = null,
-            SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName, object value)
         {
-            var received = false;
-            if (this && activeInHierarchy)
+            if (!this || !activeInHierarchy) return;
+            foreach (var component in Components.ToArray())
             {
-                foreach (var component in Components.ToArray())
-                {
-                    received |= component && EngineHost.Call(component, methodName, value);
-                }
-            }
-
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+                if (component) EngineHost.Call(component, methodName, value);
             }
         }
 
@@ -158,8 +143,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => _go.GetComponent<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => _go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _go.GetComponentsInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>() => _go.GetComponentsInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -191,11 +175,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour Owner;
         internal IEnumerator Routine;
@@ -205,7 +185,7 @@ namespace UnityEngine
         internal bool Done;
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float Seconds;
 
@@ -215,7 +195,7 @@ namespace UnityEngine
         }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
     }
 }

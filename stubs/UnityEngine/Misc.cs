@@ -2,7 +2,6 @@
 // Social (sign-in service stand-in), AndroidJavaObject and the namespaces src only names.
 using System;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
 {
@@ -37,12 +36,13 @@ namespace UnityEngine
         /// </summary>
         public static readonly List<KeyValuePair<string, long>> ReportedScores = new List<KeyValuePair<string, long>>();
 
-        public static ISocialPlatform Active { get; set; } = new Local();
-
+        /// <summary>
+        /// No user is signed in to a leaderboard service, so a report fails.
+        /// </summary>
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
             ReportedScores.Add(new KeyValuePair<string, long>(board, score));
-            Active.ReportScore(score, board, callback);
+            callback?.Invoke(false);
         }
     }
 
@@ -64,17 +64,11 @@ namespace UnityEngine
 
 namespace UnityEngine.SocialPlatforms
 {
+    /// <summary>
+    /// src only names this namespace.
+    /// </summary>
     public interface ISocialPlatform
     {
-        void ReportScore(long score, string board, Action<bool> callback);
-    }
-
-    /// <summary>
-    /// The local platform: no user is signed in to a leaderboard service, so a report fails.
-    /// </summary>
-    public class Local : ISocialPlatform
-    {
-        public void ReportScore(long score, string board, Action<bool> callback) => callback?.Invoke(false);
     }
 }
 
@@ -95,7 +89,5 @@ namespace UnityEngine.Rendering
     /// </summary>
     public enum ShadowCastingMode
     {
-        Off,
-        On
     }
 }

@@ -57,13 +57,11 @@ namespace UnityEngine
                 .OfType<T>().Where(o => o).ToArray();
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
-
         /// <summary>
         /// Copies the object, its children and their components (fields copied; references into the
         /// copied hierarchy point to the copies), then wakes the copy if it is active.
         /// </summary>
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        public static T Instantiate<T>(T original) where T : Object
         {
             var source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
@@ -83,7 +81,6 @@ namespace UnityEngine
                 }
             }
 
-            if (parent != null) copy.transform.SetParent(parent, false);
             if (copy.activeInHierarchy) EngineHost.SetTreeActive(copy, true);
             return (T)map[original];
         }
@@ -118,11 +115,9 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
+        public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var instance = (ScriptableObject)Activator.CreateInstance(type, true);
+            var instance = (T)Activator.CreateInstance(typeof(T), true);
             instance.name = "";
             EngineHost.Call(instance, "Awake");
             EngineHost.Call(instance, "OnEnable");

@@ -7,14 +7,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    [Flags]
     public enum RigidbodyConstraints2D
     {
         None = 0,
-        FreezePositionX = 1,
-        FreezePositionY = 2,
-        FreezeRotation = 4,
-        FreezePosition = 3,
         FreezeAll = 7
     }
 
@@ -44,8 +39,7 @@ namespace UnityEngine
         {
             velocity += (Physics2D.gravity * gravityScale + _force) * dt;
             _force = Vector2.zero;
-            if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0) velocity.x = 0;
-            if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0) velocity.y = 0;
+            if (constraints == RigidbodyConstraints2D.FreezeAll) velocity = Vector2.zero;
             transform.position += (Vector3)(velocity * dt);
         }
     }
@@ -101,10 +95,9 @@ namespace UnityEngine
 
         public static Vector2 gravity = new Vector2(0, -9.81f);
 
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        public static void IgnoreLayerCollision(int layer1, int layer2)
         {
-            if (ignore) IgnoredLayers.Add(LayerPair(layer1, layer2));
-            else IgnoredLayers.Remove(LayerPair(layer1, layer2));
+            IgnoredLayers.Add(LayerPair(layer1, layer2));
         }
 
         public static bool GetIgnoreLayerCollision(int layer1, int layer2) => IgnoredLayers.Contains(LayerPair(layer1, layer2));
@@ -146,11 +139,11 @@ namespace UnityEngine
 
         private static void Notify(Collider2D collider, Collider2D other)
         {
-            collider.gameObject.SendMessage("OnTriggerEnter2D", other, SendMessageOptions.DontRequireReceiver);
+            collider.gameObject.SendMessage("OnTriggerEnter2D", other);
             var body = collider.attachedRigidbody;
             if (body != null && body.gameObject != collider.gameObject)
             {
-                body.gameObject.SendMessage("OnTriggerEnter2D", other, SendMessageOptions.DontRequireReceiver);
+                body.gameObject.SendMessage("OnTriggerEnter2D", other);
             }
         }
 

@@ -28,11 +28,6 @@ namespace UnityEngine.UI
     {
         public enum AspectMode
         {
-            None,
-            WidthControlsHeight,
-            HeightControlsWidth,
-            FitInParent,
-            EnvelopeParent
         }
 
         public AspectMode aspectMode;
@@ -49,7 +44,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> _listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => _listeners.Add(call);
-        public void RemoveListener(UnityAction call) => _listeners.Remove(call);
 
         public void Invoke()
         {

@@ -149,6 +149,6 @@ public class iTween : MonoBehaviour
     {
         if (!(_args[key] is string method)) return;
         var target = _args[key + "target"] as GameObject ?? gameObject;
-        target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+        target.SendMessage(method, value);
     }
 }

@@ -8,7 +8,7 @@ namespace Core.Sound
     /// </summary>
     public class MenuMusicPlayer : MonoBehaviour
     {
-        public string GameOverTrack = "game-over";
+        private const string GameOverTrack = "game-over";
 
         private AudioSource _audioSource;
         private bool _playGameOverMusic;

@@ -7,7 +7,7 @@ namespace Core.Animations.FadeIn
     /// </summary>
     public class FadeInAnimation : MonoBehaviour
     {
-        public float Duration = 1f;
+        private const float Duration = 1f;
 
         private float _elapsed;
 

@@ -7,7 +7,7 @@ namespace Core.Animations.FadeOut
     /// </summary>
     public class FadeOutAnimation : MonoBehaviour
     {
-        public float Duration = 1f;
+        private const float Duration = 1f;
 
         private float _elapsed;
 

@@ -5,7 +5,7 @@ namespace Core.Animations.ScaleIn
 {
     public class ScaleInAnimation : MonoBehaviour
     {
-        public float Duration = 0.5f;
+        private const float Duration = 0.5f;
 
         /// <summary>
         /// Grows the object from zero back to its current local scale.
