@@ -30,5 +30,13 @@ namespace Core.Sound
         {
             _audioSource.Stop();
         }
+
+        /// <summary>
+        /// Silences the music without stopping it, e.g. while an ad plays.
+        /// </summary>
+        public void SetMute(bool mute)
+        {
+            _audioSource.mute = mute;
+        }
     }
 }
