@@ -114,6 +114,7 @@ namespace UnityEngine
             foreach (var body in components.OfType<Rigidbody2D>().Where(b => b.simulated)) body.Step(dt);
 
             var colliders = components.OfType<Collider2D>().Where(c => c.enabled).ToList();
+            var bodies = colliders.Select(c => c.attachedRigidbody).ToList();
             var touching = new HashSet<(Collider2D, Collider2D)>();
             var entered = new List<(Collider2D, Collider2D)>();
             for (var i = 0; i < colliders.Count; i++)
@@ -121,8 +122,7 @@ namespace UnityEngine
                 for (var j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    var body = a.attachedRigidbody;
-                    if (!a.isTrigger && !b.isTrigger || body != null && body == b.attachedRigidbody) continue;
+                    if (!a.isTrigger && !b.isTrigger || bodies[i] != null && bodies[i] == bodies[j]) continue;
                     if (GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer) || !Overlap(a, b)) continue;
                     touching.Add((a, b));
                     if (!Touching.Contains((a, b))) entered.Add((a, b));
