@@ -65,6 +65,8 @@ public class GameScene
         Physics2D.IgnoreLayerCollision(player, bullet);
         Physics2D.IgnoreLayerCollision(enemy, enemy);
         Physics2D.IgnoreLayerCollision(bullet, bullet);
+        // Pickups stay on the Default layer and spawn where enemies spawn.
+        Physics2D.IgnoreLayerCollision(enemy, EngineHost.DefineLayer("Default"));
     }
 
     /// <summary>

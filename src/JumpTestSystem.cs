@@ -54,9 +54,8 @@ public class JumpTestSystem : ReactiveSystem<InputEntity>
                     _tapCount++;
 
                     // Needs eight or more taps, and the hint callback must have run; both
-                    // conditions are checked on every tap. Advances once, so later taps do not
-                    // wipe the spawn flags of the later steps.
-                    if (_tapCount > 7 && _wasJumpInfoDisplayedFully && !_stateCtx.tutorialState.TutorialState.CanShoot)
+                    // conditions are checked on every tap.
+                    if (_tapCount > 7 && _wasJumpInfoDisplayedFully)
                     {
                         ContinueOnNextStep();
                     }

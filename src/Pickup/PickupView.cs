@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Pickup
 {
     /// <summary>
-    /// A pickup that pulses in size and, on a trigger contact with the player or a bullet, kills
-    /// its entity and adds one matching boost.
+    /// A pickup that pulses in size and, on any trigger contact, kills its entity and adds one
+    /// matching boost.
     /// </summary>
     public class PickupView : MonoBehaviour
     {
@@ -31,10 +31,6 @@ namespace Pickup
 
         private void OnTriggerEnter2D(Collider2D other)
         {
-            // Enemies spawn at the same edge, so their contacts must not collect the pickup.
-            var layer = other.gameObject.layer;
-            if (layer != LayerMask.NameToLayer("Player") && layer != LayerMask.NameToLayer("Bullet")) return;
-
             var entity = Contexts.sharedInstance.game.GetEntityWithEntityId(EntityId);
             // Setting health to zero kills the pickup entity.
             entity.ReplaceHealth(0);
