@@ -16,9 +16,9 @@ namespace ChartboostSDK
 
     public enum CBPIDataUseConsent
     {
-        Unknown = -1,
-        NoBehavioral = 0,
-        YesBehavioral = 1
+        Unknown,
+        YesBehavioral,
+        NoBehavioral
     }
 
     public static class Chartboost

@@ -25,7 +25,6 @@ namespace Entitas {
 
         readonly int _startCreationIndex;
         readonly Func<IEntity, IAERC> _aercFactory;
-        readonly Stack<IComponent>[] _componentPools;
         readonly HashSet<TEntity> _entities = new HashSet<TEntity>();
         readonly Dictionary<IMatcher<TEntity>, Group<TEntity>> _groups = new Dictionary<IMatcher<TEntity>, Group<TEntity>>();
         readonly List<Group<TEntity>>[] _groupsForIndex;
@@ -36,7 +35,6 @@ namespace Entitas {
             _startCreationIndex = startCreationIndex;
             _creationIndex = startCreationIndex;
             _aercFactory = aercFactory;
-            _componentPools = new Stack<IComponent>[totalComponents];
             _groupsForIndex = new List<Group<TEntity>>[totalComponents];
         }
 
@@ -44,7 +42,7 @@ namespace Entitas {
 
         public TEntity CreateEntity() {
             var entity = new TEntity();
-            entity.Initialize(_creationIndex++, _componentPools.Length, _componentPools, _aercFactory(entity));
+            entity.Initialize(_creationIndex++, _groupsForIndex.Length, _aercFactory(entity));
             entity._onComponentChanged = OnComponentChanged;
             entity._onDestroyed = OnDestroyed;
             _entities.Add(entity);

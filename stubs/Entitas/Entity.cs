@@ -42,7 +42,6 @@ namespace Entitas {
     public class Entity : IEntity {
 
         IComponent[] _components;
-        Stack<IComponent>[] _componentPools;
         internal Action<Entity, int, IComponent, IComponent> _onComponentChanged;
         internal Action<Entity> _onDestroyed;
 
@@ -50,10 +49,9 @@ namespace Entitas {
         public bool isEnabled { get; private set; }
         public IAERC aerc { get; private set; }
 
-        internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] componentPools, IAERC aerc) {
+        internal void Initialize(int creationIndex, int totalComponents, IAERC aerc) {
             this.creationIndex = creationIndex;
             _components = new IComponent[totalComponents];
-            _componentPools = componentPools;
             this.aerc = aerc;
             isEnabled = true;
         }
@@ -90,9 +88,6 @@ namespace Entitas {
             var previous = _components[index];
             _components[index] = replacement;
             _onComponentChanged(this, index, previous, replacement);
-            if (replacement != previous) {
-                GetComponentPool(index).Push(previous);
-            }
         }
 
         public IComponent GetComponent(int index) {
@@ -108,13 +103,15 @@ namespace Entitas {
             return _components[index] != null;
         }
 
+        /// <summary>
+        /// Nothing is pooled: the generated flag setters get an empty pool.
+        /// </summary>
         public Stack<IComponent> GetComponentPool(int index) {
-            return _componentPools[index] ?? (_componentPools[index] = new Stack<IComponent>());
+            return new Stack<IComponent>();
         }
 
         public T CreateComponent<T>(int index) where T : new() {
-            var pool = GetComponentPool(index);
-            return pool.Count > 0 ? (T)pool.Pop() : new T();
+            return new T();
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (GetComponent(required.m_Type0) == null) AddComponent(required.m_Type0);
+                if (GetComponent(required.RequiredType) == null) AddComponent(required.RequiredType);
             }
 
             if (typeof(Transform).IsAssignableFrom(type))

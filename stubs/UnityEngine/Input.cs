@@ -48,7 +48,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        Space = 32, J = 106, K, L, UpArrow = 273
+        UpArrow, Space, J, K, L
     }
 
     /// <summary>

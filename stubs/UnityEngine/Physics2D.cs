@@ -9,8 +9,8 @@ namespace UnityEngine
 {
     public enum RigidbodyConstraints2D
     {
-        None = 0,
-        FreezeAll = 7
+        None,
+        FreezeAll
     }
 
     public sealed class Rigidbody2D : Component
