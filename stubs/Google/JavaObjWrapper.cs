@@ -1,14 +1,11 @@
-// Stand-in for the Google Play Games plugin's Java interop (Google.Developers): there is no Java VM, so a wrapper keeps
-// the Java class and arguments it would instantiate.
+// Stand-in for the Google Play Games plugin's Java interop (Google.Developers): there is no Java VM, so a wrapper
+// instantiates no Java object.
 using System;
 
 namespace Google.Developers
 {
     public class JavaObjWrapper
     {
-        public string ClassName { get; private set; }
-        public object[] ConstructorArgs { get; private set; }
-
         protected JavaObjWrapper()
         {
         }
@@ -19,8 +16,6 @@ namespace Google.Developers
 
         public void CreateInstance(string className, object[] args)
         {
-            ClassName = className;
-            ConstructorArgs = args;
         }
     }
 

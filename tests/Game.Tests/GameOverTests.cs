@@ -35,20 +35,6 @@ public class GameOverTests : SceneTest
     private AudioSource MenuMusic => Scene.MenuMusicPlayer.GetComponent<AudioSource>();
 
     [Fact]
-    public void ThirdGameOverShowsAnInterstitialThatMutesTheMenuMusicUntilClosed()
-    {
-        GameOver();
-        GameOver();
-        Assert.Null(Chartboost.ShownLocation);
-        GameOver();
-        Assert.Same(CBLocation.GameOver, Chartboost.ShownLocation);
-        Assert.False(Chartboost.IsShownAdRewarded);
-        Assert.True(MenuMusic.mute);
-        Chartboost.CloseAd();
-        Assert.False(MenuMusic.mute);
-    }
-
-    [Fact]
     public void RewardedVideoAddsItsRewardToTheCoins()
     {
         Scene.ShowRewardedVideo.SetValue(true);
@@ -79,14 +65,22 @@ public class GameOverTests : SceneTest
     }
 
     [Fact]
-    public void InterstitialsComeAtEverySecondThenThirdEligibleGameOver()
+    public void InterstitialsComeAtEverySecondThenThirdEligibleGameOverAndMuteTheMenuMusicUntilClosed()
     {
         var shown = new List<int>();
         for (var i = 1; i <= 8; i++)
         {
             GameOver();
-            if (Chartboost.ShownLocation != null) shown.Add(i);
+            if (Chartboost.ShownLocation != null)
+            {
+                shown.Add(i);
+                Assert.Same(CBLocation.GameOver, Chartboost.ShownLocation);
+                Assert.False(Chartboost.IsShownAdRewarded);
+                Assert.True(MenuMusic.mute);
+            }
+
             Chartboost.CloseAd();
+            Assert.False(MenuMusic.mute);
         }
 
         Assert.Equal(new[] { 3, 6, 8 }, shown);

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Com.Google.Android.Gms.Common.Api;
-using Com.Google.Android.Gms.Games;
 using UnityEngine;
 using Xunit;
 
@@ -56,14 +55,5 @@ public class InteropTests
         {
             Marshal.FreeHGlobal(memory);
         }
-    }
-
-    [Fact]
-    public void GamesApiMethodRecordsTheJavaClassItInstantiates()
-    {
-        var client = new GoogleApiClient(new IntPtr(1));
-        var method = new Games_BaseGamesApiMethodImpl<Status>(client);
-        Assert.Equal("com/google/android/gms/games/Games$BaseGamesApiMethodImpl", method.ClassName);
-        Assert.Same(client, Assert.Single(method.ConstructorArgs));
     }
 }

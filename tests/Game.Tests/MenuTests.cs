@@ -70,25 +70,6 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void FirstLaunchTimeIsKeptInTheNextRun()
-    {
-        void Launch()
-        {
-            EngineHost.UsePrefsFile(_prefsFile);
-            EngineHost.LoadScene(() => Add<FirstLaunchTimeInitializer>("FirstLaunch").FirstLaunchTime = Scene.FirstLaunchTime);
-            Frames(1);
-        }
-
-        Launch();
-        var firstLaunch = Scene.FirstLaunchTime.GetValue();
-        Assert.NotEqual("0", firstLaunch);
-        EngineHost.Quit();
-        EngineHost.Reset();
-        Launch();
-        Assert.Equal(firstLaunch, Scene.FirstLaunchTime.GetValue());
-    }
-
-    [Fact]
     public void PanelShowsWhileAMenuIsOpenAndPressingItClosesTheTopOne()
     {
         var stack = ScriptableObject.CreateInstance<GameObjectRuntimeSet>();

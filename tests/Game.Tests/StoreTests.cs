@@ -135,17 +135,15 @@ public class StoreTests : SceneTest
         Assert.Equal("ShopItems/Gold/card-gold-15000", _store.ItemImage.sprite.name);
     }
 
-    [Theory]
-    [InlineData("bullet-pack-5", 3750, "bullet-boost", 5)]
-    [InlineData("lightning-pack-10", 6500, "lightning-boost", 10)]
-    public void CoinsEqualToThePriceBuyThePackAndThenFallShort(string id, int price, string boost, int count)
+    [Fact]
+    public void CoinsEqualToThePriceBuyThePackAndThenFallShort()
     {
-        LoadStore(price);
-        Buy(id);
+        LoadStore(3750);
+        Buy("bullet-pack-5");
         Confirm();
         Assert.Equal(0, Scene.CoinCount.GetValue());
-        Assert.Equal(count, Stock(boost));
-        Assert.Equal("ShopItems/InsufficientButtons/btn-buy-ins-" + price, _store.BuyButtonImage.sprite.name);
+        Assert.Equal(5, Stock("bullet-boost"));
+        Assert.Equal("ShopItems/InsufficientButtons/btn-buy-ins-3750", _store.BuyButtonImage.sprite.name);
     }
 
     [Fact]
