@@ -26,7 +26,7 @@ public class EnemyPreDeathAnimation : MonoBehaviour
     private void Rotate()
     {
         Hashtable args = new Hashtable();
-        args.Add("z", 360f);
+        args.Add("z", 1f);
         args.Add("time", 2f);
         args.Add("islocal", true);
         args.Add("easetype", iTween.EaseType.linear);

@@ -70,12 +70,13 @@ public class iTween : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns by "x", "y", "z" degrees, the local rotation when "islocal" is true, else the world one.
+    /// Turns by "x", "y", "z" full turns (360 degrees each), the local rotation when "islocal" is true,
+    /// else the world one.
     /// </summary>
     public static void RotateBy(GameObject target, Hashtable args)
     {
         var from = args["islocal"] is true ? target.transform.localEulerAngles : target.transform.eulerAngles;
-        Launch(target, args, Kind.Rotate, from, from + new Vector3(Get(args, "x", 0), Get(args, "y", 0), Get(args, "z", 0)));
+        Launch(target, args, Kind.Rotate, from, from + 360 * new Vector3(Get(args, "x", 0), Get(args, "y", 0), Get(args, "z", 0)));
     }
 
     private static void Launch(GameObject target, Hashtable args, Kind kind, Vector3 from, Vector3 to)

@@ -128,8 +128,15 @@ public class MatchTests : SceneTest
         var hitterId = hitter.entityId.id;
 
         Hit(hitter, enemy);
+        var turn = enemy.view.gameObject.transform.localEulerAngles.z;
+        Frames(15);
 
         Assert.Equal(!satellite, enemy.isEnemyInPreDeath);
+        if (!satellite)
+        {
+            // The pre-death spin: one turn every 2 s.
+            Assert.InRange((enemy.view.gameObject.transform.localEulerAngles.z - turn + 360) % 360, 40, 50);
+        }
         Assert.Equal(!satellite, Ctx.audio.GetEntities().Any(a => a.hasSound && a.sound.FileName == "retro-death"));
         Assert.Equal(1, player.health.value);
         Assert.Equal(StateComponent.State.Game, State);
