@@ -42,11 +42,14 @@ public class PlaySoundSystem : ReactiveSystem<AudioEntity>
             var soundFileName = entity.sound.FileName;
             var volume = entity.sound.Volume;
             // Add returns false when the same file is already playing, and that is what blocks a
-            // second copy.
+            // second copy; the blocked entity and its view are destroyed at once.
             var wasAdded = _currentlyPlayingSounds.Add(soundFileName);
 
             if (entity.sound.PlayOnlyOneInstance && !wasAdded)
             {
+                entity.view.gameObject.Unlink();
+                entity.view.gameObject.DestroyGameObject();
+                entity.Destroy();
                 return;
             }
 

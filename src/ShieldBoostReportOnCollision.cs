@@ -9,7 +9,6 @@ public class ShieldBoostReportOnCollision : MonoBehaviour
 
   private void OnTriggerEnter2D(Collider2D other)
   {
-    CollisionEntity collisionEntity = _ctx.collision.CreateEntity();
     int otherEntityId = GetOtherEntityId(other);
     Vector2 force = GetForce(gameObject, other.gameObject);
     // A zero force means the two objects share a position. The event is raised only while this
@@ -18,7 +17,7 @@ public class ShieldBoostReportOnCollision : MonoBehaviour
     {
       if (_ctx.game.GetEntityWithEntityId(EntityId).hasShieldBoost)
       {
-        collisionEntity.AddCollisionEvent(EntityId, otherEntityId, force);
+        _ctx.collision.CreateEntity().AddCollisionEvent(EntityId, otherEntityId, force);
       }
     }
   }

@@ -48,14 +48,12 @@ public class AudioTests : SceneTest
     }
 
     [Fact]
-    public void JumpSoundAskedForWhileOnePlaysIsNotPlayed()
+    public void JumpSoundAskedForWhileOnePlaysIsNotPlayedAndLeavesNothing()
     {
         StartMatch();
         Jump();
         Jump();
-        var jumps = Sounds("retro-jump");
-        Assert.True(jumps.Length >= 2);
-        Assert.Single(jumps, e => Source(e).isPlaying);
+        Assert.True(Source(Assert.Single(Sounds("retro-jump"))).isPlaying);
     }
 
     [Fact]

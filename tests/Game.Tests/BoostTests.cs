@@ -135,6 +135,8 @@ public class BoostTests : SceneTest
         Frames(60);
         Assert.Equal(1, Scene.ItemStorage.GetItemCount(Constants.BulletBoostItemId));
         Assert.Equal(0, Ctx.game.GetGroup(GameMatcher.Pickup).count);
+        // The contact without a shield leaves no collision entity behind.
+        Assert.Equal(0, Ctx.collision.count);
     }
 
     [Fact]
