@@ -4,7 +4,7 @@ using Entitas.Unity;
 using UnityEngine;
 
 public class AddAudioViewSystem : ReactiveSystem<AudioEntity> {
-    readonly GameContext _context;
+    readonly AudioContext _context;
     /// <summary>
     /// Created when the system is constructed, so all audio views share one parent object in the
     /// scene.
@@ -12,7 +12,7 @@ public class AddAudioViewSystem : ReactiveSystem<AudioEntity> {
     readonly Transform _viewContainer = new GameObject("AudioViews").transform;
 
     public AddAudioViewSystem(Contexts contexts) : base(contexts.audio) {
-        _context = contexts.game;
+        _context = contexts.audio;
     }
 
     protected override ICollector<AudioEntity> GetTrigger(IContext<AudioEntity> context) {

@@ -101,9 +101,9 @@ public class CreditsScroll : MonoBehaviour
             Vector3 distance = endPoint - _startPos;
 
             // Maps flick speed from ExpectedMin..ExpectedMax onto DesiredMin..DesiredMax, clamped;
-            // with defaults a speed of 60 gives 0.5 → 17. A zero-length press gives timeDiff 0 and
-            // an infinite or NaN speed.
-            float velocity = distance.magnitude / timeDiff;
+            // with defaults a speed of 60 gives 0.5 → 17. A press released in the same frame divides
+            // by the smallest time instead of zero: no movement gives speed 0, any other the most.
+            float velocity = distance.magnitude / Mathf.Max(timeDiff, float.Epsilon);
             velocity -= ExpectedMin;
             velocity /= ExpectedMax - ExpectedMin;
             velocity = Mathf.Clamp01(velocity);

@@ -39,6 +39,7 @@ public class RenderBulletCounterSystem : IInitializeSystem, IExecuteSystem
     public void Execute()
     {
         _bulletCounterProgressBar.gameObject.SetActive(ShouldShowBulletCounter());
+        if (!_gameCtx.hasBulletCounter) return;
 
         // Max is set before progress so the value is measured against the current magazine size.
         _bulletCounterProgressBar.SetMaxProgress(_gameCtx.bulletCounter.MagazineSize);
@@ -47,7 +48,8 @@ public class RenderBulletCounterSystem : IInitializeSystem, IExecuteSystem
 
     private bool ShouldShowBulletCounter()
     {
-        return _stateCtx.state.GameState == StateComponent.State.Game
-               || _stateCtx.state.GameState == StateComponent.State.Tutorial;
+        return _stateCtx.hasState
+               && (_stateCtx.state.GameState == StateComponent.State.Game
+                   || _stateCtx.state.GameState == StateComponent.State.Tutorial);
     }
 }

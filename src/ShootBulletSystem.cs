@@ -71,8 +71,8 @@ public class ShootBulletSystem : ReactiveSystem<GameEntity>
                 playerPropellerFire.AnimateFire();
             }
 
-            // Decrease remaining ammo; a boost burst shoots for free
-            if (!entity.shootBullet.ReduceBulletCount) return;
+            // Decrease remaining ammo; a boost burst, or a shot with no counter, spends nothing
+            if (!entity.shootBullet.ReduceBulletCount || !_gameCtx.hasBulletCounter) return;
             int maxBullets = _gameCtx.bulletCounter.MagazineSize;
             int remainingBullets = _gameCtx.bulletCounter.BulletCount;
             _gameCtx.ReplaceBulletCounter(remainingBullets - 1, maxBullets);

@@ -51,7 +51,7 @@ public class SpawnJeffSystem : ReactiveSystem<SpawnEntity>
 			enemyEntity.AddSprite(enemy.Sprites.First().Filename);
 
 			//get random scale, because jeff is huge
-			var jeffBaseScale = new System.Random().Next((int) enemy.Scale.x, (int) enemy.Scale.y) / 10f;
+			var jeffBaseScale = UnityEngine.Random.Range((int) enemy.Scale.x, (int) enemy.Scale.y) / 10f;
 			enemyEntity.AddScale(jeffBaseScale, jeffBaseScale, 1);
 			
 			enemyEntity.AddGravity(0);

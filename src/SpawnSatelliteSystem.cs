@@ -40,7 +40,7 @@ public class SpawnSatelliteSystem : ReactiveSystem<SpawnEntity>
 			enemyEntity.AddAnimation(sprite.Filename, sprite.FrameCount, 0.5f);
 			
 			// Same tenths scaling as Jeff: Scale (10, 20) gives 1.0 to 1.9.
-			var satelliteBaseScale = new System.Random().Next((int) enemy.Scale.x, (int) enemy.Scale.y) / 10f;
+			var satelliteBaseScale = UnityEngine.Random.Range((int) enemy.Scale.x, (int) enemy.Scale.y) / 10f;
 			enemyEntity.AddScale(satelliteBaseScale, satelliteBaseScale, 1);
 			
 			enemyEntity.AddGravity(0);
